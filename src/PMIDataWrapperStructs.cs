@@ -317,4 +317,24 @@ namespace UnityEngine
     public PMIText[] texts { get { return m_DimensionText; } }
     public PMIPolyline[] polylines { get { return m_PolylineContainer; } }
   }
+
+  [StructLayout(LayoutKind.Sequential)]
+  public struct PMIText
+  {
+  }
+
+  [StructLayout(LayoutKind.Sequential)]
+  public struct PMILeader
+  {
+  }
+
+  [StructLayout(LayoutKind.Sequential)]
+  public struct PMIReferenceBlock
+  {
+  }
+
+  [StructLayout(LayoutKind.Sequential)]
+  public struct PMIPolyline
+  {
+  }
 }

@@ -1,0 +1,70 @@
+// Does the engine's part for each job: creates the objects as the engine and its editor would, then
+// prints what the library returns.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Configurator;
+
+static class Program
+{
+  static void Link(BaseNode from, int slot, BaseNode to)
+  {
+    from.outputOptions[slot].options.Add(to);
+    if (to.inputOption != null)
+    {
+      to.inputOption.options = from;
+    }
+  }
+
+  static void PrintHierarchy(MeshOptionNodeHierarchy node, string indent)
+  {
+    Console.WriteLine($"{indent}{node.name}: {node.outNodes.Length} slots, {node.children.Length} children");
+    foreach (var child in node.children)
+    {
+      PrintHierarchy(child, indent + "  ");
+    }
+  }
+
+  static void Main()
+  {
+    // Jobs 1 to 4: the configurator graph over a small object tree.
+    var root = new GameObject("Body");
+    root.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(), new Material() };
+    var wheel = new GameObject("Wheel");
+    wheel.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material() };
+    wheel.transform.parent = root.transform;
+
+    var data = ScriptableObject.CreateInstance<ConfiguratorData>();
+    var set = ScriptableObject.CreateInstance<SetNode>();
+    set.name = "Car";
+    var mesh = ScriptableObject.CreateInstance<MeshOptionNode>();
+    mesh.option = root;
+    var paint = ScriptableObject.CreateInstance<MaterialOptionNode>();
+    var red = ScriptableObject.CreateInstance<ColorOptionNode>();
+    var blue = ScriptableObject.CreateInstance<ColorOptionNode>();
+    data.nodes.AddRange(new BaseNode[] { set, mesh, paint, red, blue });
+    Link(set, 0, mesh);
+    Link(mesh, 2, paint);
+    Link(paint, 0, red);
+    Link(paint, 0, blue);
+
+    // As the editor does: Wheel (entry 1), its submesh 0, the first node linked from that slot.
+    var entry = new MeshMaterialSetEntryInternal { optionHierarchy = 1, option = 0, materialIndex = 0 };
+    var materialSet = new MeshMaterialSetInternal { name = "Sport" };
+    materialSet.set.Add(entry);
+    mesh.materialSet.Add(materialSet);
+
+    Console.WriteLine($"sets: {data.sets.Count} ({string.Join(", ", data.sets.Select(s => s.name))})");
+    Console.WriteLine($"set mesh options: {set.meshOptions.Count}, material options: {set.materialOptions.Count}, kind: {set.SetNodeType().Name}");
+    Console.WriteLine("hierarchy:");
+    PrintHierarchy(mesh.GetHierarchy(), "  ");
+    Console.WriteLine($"colour options: {paint.colorOptions.Count}");
+    foreach (var materialSetResult in mesh.GetMaterialSets())
+    {
+      foreach (var result in materialSetResult.entries)
+      {
+        Console.WriteLine($"material set {materialSetResult.name}: {result.gameObject.name}, submesh {result.subMesh}, linked material node: {result.material == paint}");
+      }
+    }
+  }
+}
