@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Configurator;
+using UnityEngine.PSM;
 
 static class Program
 {
@@ -66,5 +67,45 @@ static class Program
         Console.WriteLine($"material set {materialSetResult.name}: {result.gameObject.name}, submesh {result.subMesh}, linked material node: {result.material == paint}");
       }
     }
+
+    // Job 5: the rear touch pad reports two touches, as the device would.
+    InternalCalls.secondaryTouchEnabled = true;
+    InternalCalls.secondaryTouchWidth = 960;
+    InternalCalls.secondaryTouchHeight = 544;
+    InternalCalls.secondaryTouches.Add(new Touch { fingerId = 3, position = new Vector2(120, 40) });
+    InternalCalls.secondaryTouches.Add(new Touch { fingerId = 7, position = new Vector2(800, 500) });
+    Console.WriteLine($"rear touches: {PSMInput.touchCountSecondary}");
+    foreach (var touch in PSMInput.touchesSecondary)
+    {
+      Console.WriteLine($"  finger {touch.fingerId} at ({touch.position.x}, {touch.position.y})");
+    }
+    Console.WriteLine($"rear pad enabled: {PSMInput.secondaryTouchEnabled}, {PSMInput.secondaryTouchWidth}x{PSMInput.secondaryTouchHeight}");
+    PSMInput.secondaryTouchIsScreenSpace = true;
+    Console.WriteLine($"screen space: {PSMInput.secondaryTouchIsScreenSpace}");
+
+    // Job 6: the CAD importer fills an asset, and a component points at it.
+    var asset = new PMIDataAsset();
+    var import = InternalCalls.Import(asset);
+    var cells = new[]
+    {
+      new PMICell { cellWidthInCells = 2, cellHeightInCells = 1, cellWidth = 40, cellHeight = 10 },
+      new PMICell { cellWidthInCells = 1, cellHeightInCells = 1, cellWidth = 20, cellHeight = 10 },
+      new PMICell { cellWidthInCells = 1, cellHeightInCells = 1, cellWidth = 20, cellHeight = 10 }
+    };
+    import.tables = new[] { new PMITable { numRows = 2, numColumns = 2, m_CellContainer = cells } };
+    import.symbols = new[] { new PMISymbol { type = 4 } };
+    import.dimensions = new[] { new PMIDimension { dimensionType = 2 } };
+    var part = new GameObject("Part");
+    var pmi = part.AddComponent<PMIData>();
+    pmi.pmiData = asset;
+    var read = part.GetComponent<PMIData>().pmiData;
+    var table = read.tables[0];
+    Console.WriteLine($"PMI tables: {read.tables.Length}, symbols: {read.symbols.Length}, dimensions: {read.dimensions.Length}, geometric tolerances: {read.geomTols.Length}");
+    Console.WriteLine($"table: {table.numRows} rows, {table.numColumns} columns, {table.cells.Length} cells");
+    foreach (var cell in table.cells)
+    {
+      Console.WriteLine($"  cell spans {cell.cellWidthInCells}x{cell.cellHeightInCells}, size {cell.cellWidth}x{cell.cellHeight}");
+    }
+    Console.WriteLine($"symbol type: {read.symbols[0].type}, dimension type: {read.dimensions[0].dimensionType}");
   }
 }
