@@ -2,7 +2,6 @@
 // each internal call. stubs/Bind joins every InternalCall member to the method here named
 // {Type}_{method}; an instance call takes its object first.
 using System.Collections.Generic;
-using UnityEngine.PSM;
 
 namespace UnityEngine
 {
