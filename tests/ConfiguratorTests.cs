@@ -10,7 +10,7 @@ public class ConfiguratorTests
     return ScriptableObject.CreateInstance<T>();
   }
 
-  static GameObject Object(string name, int materials, Transform parent = null)
+  static GameObject MeshObject(string name, int materials, Transform parent = null)
   {
     var go = new GameObject(name);
     go.AddComponent<MeshRenderer>().sharedMaterials = new Material[materials];
@@ -61,10 +61,10 @@ public class ConfiguratorTests
     var mesh = Node<MeshOptionNode>();
     Assert.Null(mesh.GetHierarchy());
 
-    var root = Object("Root", 1);
-    var left = Object("Left", 2, root.transform);
-    Object("Leaf", 1, left.transform);
-    Object("Right", 1, root.transform);
+    var root = MeshObject("Root", 1);
+    var left = MeshObject("Left", 2, root.transform);
+    MeshObject("Leaf", 1, left.transform);
+    MeshObject("Right", 1, root.transform);
     mesh.option = root;
 
     Assert.Equal(5, mesh.outputOptions.Count);
@@ -81,10 +81,10 @@ public class ConfiguratorTests
   [Fact]
   public void MaterialSetsResolveObjectSubmeshAndMaterialNode()
   {
-    var root = Object("Root", 1);
-    var left = Object("Left", 1, root.transform);
-    Object("Leaf", 1, left.transform);
-    var right = Object("Right", 2, root.transform);
+    var root = MeshObject("Root", 1);
+    var left = MeshObject("Left", 1, root.transform);
+    MeshObject("Leaf", 1, left.transform);
+    var right = MeshObject("Right", 2, root.transform);
     var mesh = Node<MeshOptionNode>();
     mesh.option = root;
     var material = Node<MaterialOptionNode>();
