@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Configurator;
 using Xunit;
@@ -76,6 +77,10 @@ public class ConfiguratorTests
     Assert.Equal(mesh.outputOptions.Skip(1).Take(2), hierarchy.children[0].outNodes);
     Assert.Equal(mesh.outputOptions.Skip(3).Take(1), hierarchy.children[0].children[0].outNodes);
     Assert.Equal(mesh.outputOptions.Skip(4), hierarchy.children[1].outNodes);
+
+    mesh.option = null;
+    Assert.Null(mesh.GetHierarchy());
+    Assert.Empty(mesh.GetMaterialSets());
   }
 
   [Fact]
@@ -102,5 +107,9 @@ public class ConfiguratorTests
     Assert.Equal(1, result.entries[0].subMesh);
     Assert.Same(material, result.entries[0].material);
     Assert.Null(result.entries[1].material);
+
+    // Loading or re-enabling the node keeps its links and material sets.
+    typeof(MeshOptionNode).GetMethod("OnEnable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mesh, null);
+    Assert.Same(material, Assert.Single(mesh.GetMaterialSets()).entries[0].material);
   }
 }

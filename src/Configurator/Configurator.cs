@@ -199,14 +199,14 @@ namespace UnityEngine.Configurator
     public Vector3 translation, rotation, scale;
 
     /// <summary>
-    /// Rebuilds on every enable whenever an option is set, which resets materialSet.
+    /// Restores only the cached objects whenever an option is set, so saved links and materialSet are kept.
     /// </summary>
     protected override void OnEnable()
     {
       hideFlags = HideFlags.HideInHierarchy;
       if (m_Option != null)
       {
-        GameObjectChanged();
+        CacheGameObject(m_Option, 0);
       }
     }
 
@@ -234,6 +234,8 @@ namespace UnityEngine.Configurator
       if (m_Option == null)
       {
         outputOptions = null;
+        optionHierachy = null;
+        materialSet = new List<MeshMaterialSetInternal>();
         return;
       }
       // Entry 0 is always the root object, which GetHierarchy and CacheGameObject's starting index
