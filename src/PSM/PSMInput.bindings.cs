@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using UnityEngine.Scripting;
-using UnityEngine.Rendering;
-using UnityEngine.Audio;
 
 namespace UnityEngine.PSM
 {

@@ -50,15 +50,3 @@ namespace UnityEngine
   {
   }
 }
-
-namespace UnityEngine.Scripting
-{
-}
-
-namespace UnityEngine.Rendering
-{
-}
-
-namespace UnityEngine.Audio
-{
-}
