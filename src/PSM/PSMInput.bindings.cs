@@ -56,11 +56,11 @@ namespace UnityEngine.PSM
       get {
         // When the count is zero the result is an empty array, not null.
         int count = touchCountSecondary;
-        var Container = new Touch[count];
+        var touches = new Touch[count];
         for (int i = 0; i < count; ++i)
-          Container[i] = GetSecondaryTouch(i);
+          touches[i] = GetSecondaryTouch(i);
 
-        return Container;
+        return touches;
       }
     }
   }
