@@ -1,4 +1,4 @@
-// Does the engine's part for each job: creates the objects as the engine and its editor would, then
+// Does the engine's part: creates the objects as the engine and its editor would, then
 // prints what the library returns.
 using System;
 using System.Linq;
@@ -28,7 +28,7 @@ static class Program
 
   static void Main()
   {
-    // Jobs 1 to 4: the configurator graph over a small object tree.
+    // The configurator graph over a small object tree.
     var root = new GameObject("Body");
     root.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(), new Material() };
     var wheel = new GameObject("Wheel");
@@ -68,7 +68,7 @@ static class Program
       }
     }
 
-    // Job 5: the rear touch pad reports two touches, as the device would.
+    // The rear touch pad reports two touches, as the device would.
     InternalCalls.secondaryTouchEnabled = true;
     InternalCalls.secondaryTouchWidth = 960;
     InternalCalls.secondaryTouchHeight = 544;
@@ -83,7 +83,7 @@ static class Program
     PSMInput.secondaryTouchIsScreenSpace = true;
     Console.WriteLine($"screen space: {PSMInput.secondaryTouchIsScreenSpace}");
 
-    // Job 6: the CAD importer fills an asset, and a component points at it.
+    // The CAD importer fills an asset, and a component points at it.
     var asset = new PMIDataAsset();
     var import = InternalCalls.Import(asset);
     var cells = new[]
